@@ -29,22 +29,34 @@ namespace SelectSMS
 
 		public partial class Id
 		{
-			public const int button_reset = 0x7f050000;
-			public const int button_salva = 0x7f050001;
-			public const int gridview = 0x7f050002;
-			public const int imvIcon = 0x7f050003;
-			public const int nIcon = 0x7f050004;
-			public const int skbImage = 0x7f050005;
-			public const int stcEnabled = 0x7f050006;
-			public const int textSms = 0x7f050007;
-			public const int textTitle1 = 0x7f050008;
-			public const int textTitle2 = 0x7f050009;
+			public const int button_impostazioni = 0x7f050000;
+			public const int button_reset = 0x7f050001;
+			public const int button_salva = 0x7f050002;
+			public const int gridview = 0x7f050003;
+			public const int imvIcon = 0x7f050004;
+			public const int listIcone = 0x7f050005;
+			public const int nIcon = 0x7f050006;
+			public const int skbImage = 0x7f050007;
+			public const int spnImpianti = 0x7f050008;
+			public const int spnImpianto = 0x7f050009;
+			public const int spnModello = 0x7f05000a;
+			public const int stcAbilitato = 0x7f05000b;
+			public const int stcEnabled = 0x7f05000c;
+			public const int stcPassword = 0x7f05000d;
+			public const int textNomeArea = 0x7f05000e;
+			public const int textNomeImpianto = 0x7f05000f;
+			public const int textNumeroSim = 0x7f050010;
+			public const int textPassword = 0x7f050011;
+			public const int textSms = 0x7f050012;
+			public const int textTitle1 = 0x7f050013;
+			public const int textTitle2 = 0x7f050014;
 		}
 
 		public partial class Layout
 		{
 			public const int IconLayout = 0x7f030000;
 			public const int Main = 0x7f030001;
+			public const int Settings = 0x7f030002;
 		}
 	}
 }

@@ -51,7 +51,7 @@ public class Phone
     }
 
     T Find<T>(string id) where T : View =>
-        stack.LastOrDefault()?.FindViewById<View>(Host.Id("Id", id)) as T ?? throw new CommandException("no " + typeof(T).Name + " " + id);
+        (Host.Id("Id", id) is int key && key != 0 ? stack.LastOrDefault()?.FindViewById<View>(key) as T : null) ?? throw new CommandException("no " + typeof(T).Name + " " + id);
 
     AlertDialog CloseDialog()
     {

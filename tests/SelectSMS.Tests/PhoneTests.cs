@@ -10,7 +10,7 @@ public class PhoneTests
     // Runs the commands and answers the last screen.
     static string Run(Phone phone, params string[] commands) => commands.Select(phone.Run).ToList().Last();
 
-    const string Modello2 = "tap button_impostazioni|pick spnModello 2|tap button_salva";
+    static readonly string[] Modello2 = { "tap button_impostazioni", "pick spnModello 2", "tap button_salva" };
 
     [Fact]
     public void Start_ShowsTheSixDefaultIcons()
@@ -28,7 +28,7 @@ public class PhoneTests
         Phone phone = new Phone(NewData());
 
         Assert.Contains("Toast: Modello centrale non impostato", phone.Run("pick gridview 2"));
-        Run(phone, Modello2.Split('|'));
+        Run(phone, Modello2);
         Assert.Contains("Toast: Numero SIM non impostato", phone.Run("pick gridview 2"));
         Run(phone, "tap button_impostazioni", "type textNumeroSim 3331234567", "pick listIcone 6", "tap stcEnabled", "tap button_salva", "tap button_salva");
         Assert.Contains("Toast: Testo SMS vuoto", phone.Run("pick gridview 6"));
@@ -78,7 +78,7 @@ public class PhoneTests
     {
         string data = NewData();
         Phone phone = new Phone(data);
-        Run(phone, Modello2.Split('|'));
+        Run(phone, Modello2);
         Run(phone, "tap button_impostazioni", "pick listIcone 6", "tap stcEnabled");
         string screen = phone.Run("seek skbImage 12");
         Assert.Contains("nIcon 13 / 19", screen);
@@ -97,7 +97,7 @@ public class PhoneTests
     public void IconSlot_Ripristina_ShowsTheSlotDefaultsForTheModel()
     {
         Phone phone = new Phone(NewData());
-        Run(phone, Modello2.Split('|'));
+        Run(phone, Modello2);
 
         string screen = Run(phone, "tap button_impostazioni", "pick listIcone 2", "seek skbImage 9", "tap stcEnabled", "type textTitle1 X", "type textSms Y", "tap button_reset");
         Assert.Contains("imvIcon [ontot_on]", screen);

@@ -12,6 +12,7 @@ namespace SelectSMS
     public class IconActivity : Activity
     {
         private int _index;
+        private bool _loaded;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -90,6 +91,9 @@ namespace SelectSMS
         protected override void OnResume()
         {
             base.OnResume();
+            // Fill the controls once; coming back to the form keeps the unsaved edits
+            if (_loaded) return;
+            _loaded = true;
             // Find returned index value and set icon to this position
             _index = Intent.Extras.GetInt("IconIndex");
 

@@ -86,7 +86,8 @@ public class Phone
                 if (Host.Dialog != null) CloseDialog();
                 else if (stack.Count > 0) Finish(stack[^1]);
                 break;
-            default: throw new CommandException("commands: tap ID, type ID TEXT, seek ID N, pick ID N, ok [TEXT], cancel, back, quit");
+            case "home": stack.LastOrDefault()?.Resume(); break;
+            default: throw new CommandException("commands: tap ID, type ID TEXT, seek ID N, pick ID N, ok [TEXT], cancel, back, home, quit");
         }
         return Screen();
     }

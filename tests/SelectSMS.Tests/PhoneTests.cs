@@ -84,7 +84,8 @@ public class PhoneTests
         Assert.Contains("nIcon 13 / 19", screen);
         Assert.Contains("imvIcon [list_on]", screen);
 
-        screen = Run(phone, "type textTitle1 Luci", "type textTitle2 Garage", "type textSms <OUT1=ON>", "tap button_salva");
+        // leaving the app and coming back keeps the unsaved edits
+        screen = Run(phone, "type textTitle1 Luci", "type textTitle2 Garage", "type textSms <OUT1=ON>", "home", "tap button_salva");
         Assert.Contains("6  7 Luci Garage", screen);
         Assert.Contains("6  [list_on] Luci Garage", phone.Run("back"));
 

@@ -23,10 +23,7 @@ namespace SelectSMS
             // Get the controls from the layout resource
             // and attach the events to them
             int.TryParse(Intent.GetStringExtra("IconIndex"), out _index);
-            ImageView imvIcon    = FindViewById<ImageView>(Resource.Id.imvIcon);
-            TextView  nIcon      = FindViewById<TextView> (Resource.Id.nIcon);
             SeekBar   skbImage   = FindViewById<SeekBar>  (Resource.Id.skbImage);
-            Switch    stcEnabled = FindViewById<Switch>   (Resource.Id.stcEnabled);
 
             Button saves = FindViewById<Button>(Resource.Id.button_salva);
             Button reset = FindViewById<Button>(Resource.Id.button_reset);

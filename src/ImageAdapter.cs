@@ -42,10 +42,9 @@ namespace SelectSMS
             // A new layout is built for every call, without reusing convertView.
             RelativeLayout rl = new RelativeLayout(context);
 
-            int IdCurrPlant = MainActivity.IdCurrPlant;
             // With no installation selected an empty layout is returned to keep the grid cell
             // count intact.
-            if ( IdCurrPlant >= 0 )
+            if ( MainActivity.IdCurrPlant >= 0 )
             {
                 TextView tv_1 = new TextView(context);
                 TextView tv_2 = new TextView(context);
